@@ -54,3 +54,40 @@ int RegCloseKey(char *k)
 	free(k);
 	return 0;
 }
+
+typedef long (*HOOKPROC)(int, long, void *);
+static HOOKPROC hook;
+
+void *SetWindowsHookEx(int id, HOOKPROC p, void *mod, int tid)
+{
+	hook = p;
+	return &hook;
+}
+
+long CallNextHookEx(void *h, int c, long w, void *l)
+{
+	return 0;
+}
+
+static void send(unsigned vk, unsigned flags)
+{
+	unsigned k[6] = { vk, 0, flags };
+	if (!hook(0, flags & 0x80 ? 0x101 : 0x100, k))
+		printf("%s %u\n", flags & 0x80 ? "up" : "down", vk);
+	fflush(stdout);
+}
+
+void keybd_event(unsigned char vk, unsigned char scan, unsigned flags, void *x)
+{
+	send(vk, 0x10 | (flags & 2 ? 0x80 : 0));
+}
+
+int GetMessage(void *msg, void *w, unsigned a, unsigned b)
+{
+	char how[8];
+	unsigned vk;
+	if (scanf("%7s %u", how, &vk) != 2)
+		return 0;
+	send(vk, how[0] == 'u' ? 0x80 : 0);
+	return 1;
+}
