@@ -16,10 +16,10 @@ stubs/lib%.so: stubs/windows.c
 test: all
 	rm -rf registry
 	$(RUN) CreateSymlink.exe
-	$(RUN) CreateSymlink.exe x
+	! $(RUN) CreateSymlink.exe x
 	test "$$(readlink $(LINK))" = 'SOFTWARE\BrilaLix'
 	$(RUN) CreateSymlink.exe -d
-	$(RUN) CreateSymlink.exe -d
+	! $(RUN) CreateSymlink.exe -d
 	! test -L $(LINK)
 	test "$$(printf 'down 65\ndown 68\nup 68\ndown 68\nup 65\nup 68\n' | $(RUN) Player.exe | tr '\n' ' ')" = 'down 65 up 65 down 68 down 65 up 68 up 65 down 68 up 65 up 68 '
 

@@ -28,7 +28,7 @@ namespace BrilaLix.CreateSymlink
             }
             catch
             {
-                //Nothing to do
+                Environment.Exit(1);
             }
         }
 
