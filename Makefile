@@ -4,10 +4,10 @@ LINK = 'registry/SOFTWARE\WOW6432Node\BrilaLix'
 
 all: CreateSymlink.exe Player.exe $(LIBS)
 
-CreateSymlink.exe: $(wildcard 001_BrilaLixCreateSymlink/src/*.cs)
+CreateSymlink.exe: $(wildcard BrilaLix/CreateSymlink/*.cs BrilaLix/Common/*.cs)
 	mcs -r:System.Windows.Forms -out:$@ $^
 
-Player.exe: $(filter-out %/EngineStats.cs,$(wildcard 002_BrilaLixPlayer/src/*.cs))
+Player.exe: $(filter-out %/EngineStats.cs,$(wildcard BrilaLix/Player/*.cs))
 	mcs -r:System.Windows.Forms -main:BrilaLix.Player.Program -out:$@ $^
 
 stubs/lib%.so: stubs/windows.c
