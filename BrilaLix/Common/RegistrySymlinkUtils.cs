@@ -29,7 +29,7 @@ namespace BrilaLix.Common
 		// KEY_ALL_ACCESS | KEY_CREATE_LINK
 		private const int Access = 0xF003F | 0x20;
 
-		public static void SymlinkCreator()
+		public static void CreateRegistrySymlink()
 		{
 			IntPtr key;
 			int disposition;

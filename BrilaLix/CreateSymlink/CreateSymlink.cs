@@ -23,7 +23,7 @@ namespace BrilaLix.CreateSymlink
                 }
                 else
                 {
-                    RegistrySymlinkUtils.SymlinkCreator();
+                    RegistrySymlinkUtils.CreateRegistrySymlink();
                 }
             }
             catch
