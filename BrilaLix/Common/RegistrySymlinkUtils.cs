@@ -1,13 +1,15 @@
+using Microsoft.Win32;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using System.Security.AccessControl;
 using System.Text;
 
 namespace BrilaLix.Common
 {
 	public static class RegistrySymlinkUtils
 	{
-		private static readonly IntPtr HKEY_LOCAL_MACHINE = new IntPtr(unchecked((int)0x80000002));
+		private static readonly IntPtr HKEY_LOCAL_MACHINE = new IntPtr((int)RegistryHive.LocalMachine);
 		private const string LinkKey = @"SOFTWARE\WOW6432Node\BrilaLix";
 		private const string Target = @"\REGISTRY\MACHINE\SOFTWARE\BrilaLix";
 
@@ -26,8 +28,7 @@ namespace BrilaLix.Common
 		[DllImport("ntdll.dll")]
 		private static extern int NtDeleteKey(IntPtr hKey);
 
-		// KEY_ALL_ACCESS | KEY_CREATE_LINK
-		private const int Access = 0xF003F | 0x20;
+		private const int Access = (int)(RegistryRights.FullControl | RegistryRights.CreateLink);
 
 		public static void CreateRegistrySymlink()
 		{
